@@ -84,4 +84,58 @@ public class SiteTests : IClassFixture<Site>
         Assert.Contains("<a href=\"/details/1\" ><img src=\"/Shared/Images/1.png\"", page);
         Assert.Contains("<a href=\"/details/2\" ><img src=\"/Shared/Images/noImage.png\"", page);
     }
+
+    [Fact]
+    public void SignedInUserSeesWelcomeAndOnlyTheAdminSeesTheAdminLink()
+    {
+        foreach (var name in new[] { "buyer", "admin" })
+        {
+            var visitor = site.Visitor();
+            Get(visitor, "/SignIn?name=" + name);
+            var page = Get(visitor, "/");
+            Assert.Matches("Welcome <a href=\"/Account/ChangePassword\">\\s*" + name + "\\s*</a>", page);
+            Assert.Contains("<a href=\"/ShopingCart\">Cart - 0 item(s)</a>", page);
+            Assert.Contains("<a href=\"/Account/Logout\">Logout</a>", page);
+            Assert.DoesNotContain("Login", page);
+            Assert.Equal(name == "admin", page.Contains("<a href=\"/Admin/Default\">Admin</a>"));
+        }
+    }
+
+    [Fact]
+    public void CartAddsRemovesAndClearsItemsKeptInTheSession()
+    {
+        var visitor = site.Visitor();
+        Post(visitor, "/ShopingCart", "productID", "1");
+        var page = Post(visitor, "/ShopingCart", "productID", "2");
+        Assert.Contains("Cart - 2 item(s)", page);
+        Assert.Equal(new[] { "Motorola 156 MX-VL 270 0", "Canon EOS 2000D 449.5 1" }, Matches(page, "<div>([^<]+) ([\\d.]+) <button name=\"remove\" value=\"(\\d+)\">"));
+        Assert.Contains("Total: 719.5", page);
+
+        page = Post(visitor, "/ShopingCart", "remove", "0");
+        Assert.Equal(new[] { "Canon EOS 2000D 449.5 0" }, Matches(page, "<div>([^<]+) ([\\d.]+) <button name=\"remove\" value=\"(\\d+)\">"));
+        Assert.Contains("Total: 449.5", page);
+        Assert.Contains("Cart - 1 item(s)", Get(visitor, "/"));
+
+        page = Post(visitor, "/ShopingCart", "clear", "clear");
+        Assert.Contains("Cart - 0 item(s)", page);
+        Assert.Contains("Total: 0", page);
+    }
+
+    [Fact]
+    public void AdminPageListsCategoriesByTitleAndProductsWithTheChosenOnesSelected()
+    {
+        var page = Get(site.Visitor(), "/Admin/Default?categoryId=2&productID=1");
+        const string option = "<option( selected=\"selected\")? value=\"(\\d+)\">([^<]+)</option>";
+        Assert.Equal(new[] { " selected=\"selected\" 2 Cameras", " 1 Laptops", " 3 Phones" },
+            Matches(Regex.Match(page, "<select id=\"categoryId\".*?</select>", RegexOptions.Singleline).Value, option));
+        Assert.Equal(new[] { " selected=\"selected\" 1 Motorola 156 MX-VL", " 2 Canon EOS 2000D", " 3 Nokia 3310" },
+            Matches(Regex.Match(page, "<select id=\"productID\".*?</select>", RegexOptions.Singleline).Value, option));
+    }
+
+    [Fact]
+    public void AdminImageShowsTheProductImageOrNoImageWithoutALink()
+    {
+        Assert.Contains("</form>\n<img src=\"/Shared/Images/1.png\" alt=\"Product Image\"/>", Get(site.Visitor(), "/Admin/Default?productID=1"));
+        Assert.Contains("</form>\n<img src=\"/Shared/Images/noImage.png\" alt=\"Product Image\"/>", Get(site.Visitor(), "/Admin/Default?productID=2"));
+    }
 }

@@ -44,11 +44,11 @@ namespace ASP
             return new System.Web.WebPages.HelperResult(writer => {
                 var productsList = new List<SelectListItem>();
                 var database = Database.Open("ProductDatabase");
-                var productsSelect = "SELECT featuredProduct FROM Products";
+                var productsSelect = "SELECT productID, title FROM Products";
                 foreach(var row in database.Query(productsSelect)) {
                     productsList.Add(new SelectListItem(){
-                        Value = row.categoryId.ToString(),
-                        Text = row.categoryTitle,
+                        Value = row.productID.ToString(),
+                        Text = row.title,
                     });
                 }
                 WriteTo(writer, Html.DropDownList(name, null, productsList, selectedValue, null));
