@@ -104,15 +104,16 @@ public class SiteTests : IClassFixture<Site>
     [Fact]
     public void CartAddsRemovesAndClearsItemsKeptInTheSession()
     {
+        const string item = "<div>([^<]+) ([\\d.]+) <button name=\"remove\" value=\"(\\d+)\">";
         var visitor = site.Visitor();
         Post(visitor, "/ShopingCart", "productID", "1");
         var page = Post(visitor, "/ShopingCart", "productID", "2");
         Assert.Contains("Cart - 2 item(s)", page);
-        Assert.Equal(new[] { "Motorola 156 MX-VL 270 0", "Canon EOS 2000D 449.5 1" }, Matches(page, "<div>([^<]+) ([\\d.]+) <button name=\"remove\" value=\"(\\d+)\">"));
+        Assert.Equal(new[] { "Motorola 156 MX-VL 270 0", "Canon EOS 2000D 449.5 1" }, Matches(page, item));
         Assert.Contains("Total: 719.5", page);
 
         page = Post(visitor, "/ShopingCart", "remove", "0");
-        Assert.Equal(new[] { "Canon EOS 2000D 449.5 0" }, Matches(page, "<div>([^<]+) ([\\d.]+) <button name=\"remove\" value=\"(\\d+)\">"));
+        Assert.Equal(new[] { "Canon EOS 2000D 449.5 0" }, Matches(page, item));
         Assert.Contains("Total: 449.5", page);
         Assert.Contains("Cart - 1 item(s)", Get(visitor, "/"));
 
