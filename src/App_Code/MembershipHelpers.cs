@@ -9,9 +9,7 @@ using System.Web.WebPages.Html;
 using WebMatrix.Data;
 using WebMatrix.WebData;
 
-using System;
 public class MembershipHelpers : System.Web.WebPages.HelperPage {
-    private static System.Action<System.IO.TextWriter> helperAction;
     public static System.Web.WebPages.HelperResult AccountSummary() {
         return new System.Web.WebPages.HelperResult(delegate(System.IO.TextWriter __razor_helper_writer) {
             int cartCount = 0;
