@@ -59,7 +59,7 @@ namespace ASP
         public static System.Web.WebPages.HelperResult ShowProductImage(string productId) {
             return new System.Web.WebPages.HelperResult(writer => {
                 var filePath = "~/Shared/Images/"+productId+".png";
-                if (System.IO.File.Exists(@Server.MapPath(filePath))==false) {
+                if (System.IO.File.Exists(Server.MapPath(filePath))==false) {
                     filePath = "~/Shared/Images/noImage.png";
                 }
                 WriteLiteralTo(writer, "<a");
@@ -78,7 +78,7 @@ namespace ASP
         public static System.Web.WebPages.HelperResult ShowProductImageAdmin(string productId) {
             return new System.Web.WebPages.HelperResult(writer => {
                 var filePath = "~/Shared/Images/"+productId+".png";
-                if (System.IO.File.Exists(@Server.MapPath(filePath))==false) {
+                if (System.IO.File.Exists(Server.MapPath(filePath))==false) {
                     filePath = "~/Shared/Images/noImage.png";
                 }
                 WriteLiteralTo(writer, "<img");
@@ -91,7 +91,7 @@ namespace ASP
 
         protected static System.Web.HttpApplication ApplicationInstance {
             get {
-                return ((System.Web.HttpApplication)(Context.ApplicationInstance));
+                return Context.ApplicationInstance;
             }
         }
     }
