@@ -27,7 +27,7 @@ namespace ASP
         public static System.Web.WebPages.HelperResult CategoriesDropDownList(string name, string selectedValue) {
             return new System.Web.WebPages.HelperResult(writer => {
                 var categoriesList = new List<SelectListItem>();
-                var database = Database.Open("ProductDatabase");
+                var database = Database.Open("ProductDataBase");
                 var categoriesSelect = "SELECT categoryId, categoryTitle FROM Categories ORDER BY categoryTitle";
                 foreach(var row in database.Query(categoriesSelect)) {
                     categoriesList.Add(new SelectListItem(){
@@ -43,7 +43,7 @@ namespace ASP
         public static System.Web.WebPages.HelperResult ProductsDropDownList(string name, string selectedValue) {
             return new System.Web.WebPages.HelperResult(writer => {
                 var productsList = new List<SelectListItem>();
-                var database = Database.Open("ProductDatabase");
+                var database = Database.Open("ProductDataBase");
                 var productsSelect = "SELECT productID, title FROM Products";
                 foreach(var row in database.Query(productsSelect)) {
                     productsList.Add(new SelectListItem(){
